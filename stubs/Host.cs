@@ -136,8 +136,6 @@ namespace Melmedex.Artemis.Module.Contracts.Providers
 {
     public interface IModuleProvider
     {
-        string Identifier { get; }
-
         void Register(IConfigContainer container);
     }
 
