@@ -45,7 +45,7 @@ namespace Melmedex.Artemis.Mesh.Pam.Dalbero.Handlers.Operations
                     SimulationSnapshotId = Context.Simulation.SimulationId,
                     Step = new PhysicsAwareMeshingStep
                     {
-                        GeneratedControlIntent = (object)Context.LatestMesh == null ?
+                        GeneratedControlIntent = Context.LatestMesh == null ?
                             GeneratedMeshControlIntent.Skip :
                             GeneratedMeshControlIntent.UseSkipMostRecentControls
                     }
